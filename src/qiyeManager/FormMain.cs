@@ -42,7 +42,7 @@ namespace qiyeManager
         private int TCP_UPGRADE_FILE = 0x89;
         private int TCP_UPGRADE_END = 0x8A;
 
-        private IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse("255.255.255.255"), 7030);
+        private IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["BroadcastAddress"]), 7030);
 
         [DllImport("User32.dll", EntryPoint = "SendMessage")]
         private static extern IntPtr SendMessage(

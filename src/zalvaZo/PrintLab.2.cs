@@ -6,7 +6,7 @@ using System.Web.Script.Serialization;
 
 namespace zalvaZo
 {
-    class PrintLab
+    partial class PrintLab
     {
         public enum RESULT
         {

@@ -1,61 +1,7 @@
 namespace zalvaZo
 {
-    public class PrintLab
+    public partial class PrintLab
     {
-        /// <summary>
-        /// 打开指定打印机
-        /// </summary>
-        /// <param name="printname">打印机句柄</param>
-        [System.Runtime.InteropServices.DllImport("WINPSK.dll")]
-        public static extern int OpenPort(string printname);
-        /// <summary>
-        /// 设置打印速度
-        /// </summary>
-        /// <param name="px">速度(2~12)IPX168GD设置12时会导致喷头不动作</param>
-        [System.Runtime.InteropServices.DllImport("WINPSK.dll")]
-        public static extern int PTK_SetPrintSpeed(uint px);
-        /// <summary>
-        /// 设置打印浓度
-        /// </summary>
-        /// <param name="id">1~15</param>
-        [System.Runtime.InteropServices.DllImport("WINPSK.dll")]
-        public static extern int PTK_SetDarkness(uint id);
-        /// <summary>
-        /// 关闭打印机连接
-        /// </summary>
-        [System.Runtime.InteropServices.DllImport("WINPSK.dll")]
-        public static extern int ClosePort();
-        /// <summary>
-        /// 直接输出数据进行打印
-        /// </summary>
-        /// <param name="number">定义打印的份数</param>
-        /// <param name="cpnumber">定义份内复制品数</param>
-        [System.Runtime.InteropServices.DllImport("WINPSK.dll")]
-        public static extern int PTK_PrintLabel(uint number, uint cpnumber);
-        /// <summary>
-        /// 打印TrueType字体
-        /// </summary>
-        /// <param name="x">起始X坐标</param>
-        /// <param name="y">起始Y坐标</param>
-        /// <param name="FHeight">字体高度</param>
-        /// <param name="FWidth">字体宽度</param>
-        /// <param name="FType">字体类型 ("宋体","黑体","楷体","微软雅黑","等线")</param>
-        /// <param name="Fspin">字体方向 ("0":0度,"90":90度,"180":180度,"270":270度)</param>
-        /// <param name="FWeight">字体大小0~1000</param>
-        /// <param name="FItalic">是否斜体</param>
-        /// <param name="FUnline">文字底部是否增加下画线</param>
-        /// <param name="FStrikeOut">字体是否增加删除线效果</param>
-        /// <param name="id_name">字体文件名称，需要将字体文件下载到打印机使用</param>
-        /// <param name="data">字符数据指针</param>
-        [System.Runtime.InteropServices.DllImport("WINPSK.dll")]
-        public static extern int PTK_DrawTextTrueTypeW(
-            int x, int y,
-            int FHeight, int FWidth,
-            string FType, int Fspin,
-            int FWeight, bool FItalic, bool FUnline,
-            bool FStrikeOut,
-            string id_name,
-            string data);
         /// <summary>
         /// 打印一/二维码
         /// </summary>
@@ -125,27 +71,6 @@ namespace zalvaZo
             uint pbright, char ptext,
             string pstr);
         /// <summary>
-        /// 设置标签长度
-        /// </summary>
-        /// <param name="lheight">标签实际纸张长度</param>
-        /// <param name="gapH">间隙纸高度 10dot</param>
-        /// <param name="gapOffset">间距了offset 0dot</param>
-        /// <param name="bFlag">设置标签长度是否自动获取有纸检测状态</param>
-        [System.Runtime.InteropServices.DllImport("WINPSK.dll")]
-        public static extern int PTK_SetLabelHeight(
-            uint lheight, uint gapH, int gapOffset, bool bFlag);
-        /// <summary>
-        /// 设置标签宽度
-        /// </summary>
-        /// <param name="lwidth">标签宽度</param>
-        [System.Runtime.InteropServices.DllImport("WINPSK.dll")]
-        public static extern int PTK_SetLabelWidth(uint lwidth);
-        /// <summary>
-        /// 清除指定缓冲区域
-        /// </summary>
-        [System.Runtime.InteropServices.DllImport("WINPSK.dll")]
-        public static extern int PTK_ClearBuffer();
-        /// <summary>
         /// 绘制矩形块
         /// </summary>
         /// <param name="px">起始X坐标</param>
@@ -183,23 +108,6 @@ namespace zalvaZo
             uint x, uint y, uint w, uint v, uint o, uint r, uint m, uint g, uint s,
             string pstr);
         /// <summary>
-        /// 絵製QR_CODE(PDF_I819相关函数时用此函数)
-        /// </summary>
-        /// <param name="x">起始X坐标</param>
-        /// <param name="y">起始Y坐标</param>
-        /// <param name="o">方向{0:0度旋转,1:90度旋转,2:180度旋转,3:270度旋转}</param>
-        /// <param name="r">L1~L9:'1'~'9';M1~M8:'A'~'H';Q1~Q9:'q'~'y'</param>
-        /// <param name="g">条码模块宽度: 取值范围 1～16:'1'～'9',(推荐比率)'A'～'G',(dot /cell)</param>
-        /// <param name="v">线条粗细: 取值范围'1'～'9'(dot /cell)</param>
-        /// <param name="s">侦测符{1:有侦测符;2:无侦测符}</param>
-        /// <param name="id_name">下载到打印机内字符数据名称{ BARCODE_PDF_I819 可用}</param>
-        /// <param name="pstr">条码数据内容指针</param>
-        [System.Runtime.InteropServices.DllImport("WINPSK.dll")]
-        public static extern int PTK_DrawBar2D_QREx(
-            uint x, uint y, uint o, uint r, uint g, uint v, uint s,
-            string id_name,
-            string pstr);
-        /// <summary>
         /// 絵製PDF417MacroPDF417
         /// </summary>
         /// <param name="w">窄单元宽度</param>
@@ -219,12 +127,6 @@ namespace zalvaZo
             uint s, uint c, uint px, uint py,
             uint r, uint l, uint t, uint o,
             string pstr);
-        /// <summary>
-        /// 删除打印机中指定名称的图片 
-        /// </summary>
-        /// <param name="pid">图片名称</param>
-        [System.Runtime.InteropServices.DllImport("WINPSK.dll")]
-        public static extern int PTK_PcxGraphicsDel(string pid);
         /// <summary>
         /// 把计算机指定路径的图片下载到打印机
         /// </summary>

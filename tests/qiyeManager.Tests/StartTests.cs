@@ -1,0 +1,24 @@
+using Xunit;
+
+namespace qiyeManager.Tests
+{
+    [Collection("App")]
+    public class StartTests
+    {
+        private AppFixture m_app;
+
+        public StartTests(AppFixture app)
+        {
+            m_app = app;
+        }
+
+        [Fact]
+        public void SearchLogsWhatItSends()
+        {
+            m_app.SetText("textBoxLog", "");
+            m_app.Click("BnSearchDevice");
+            Assert.True(m_app.WaitFor(() => m_app.Get<System.Windows.Forms.TextBox>("textBoxLog").Text.Contains("ActReq: are you online?")));
+            Assert.Contains("发送:", m_app.Text("textBoxLog"));
+        }
+    }
+}
