@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -86,6 +87,31 @@ namespace qiyeManager.Tests
             });
             Assert.True(dialog != null, strTypeName + " not shown");
             return dialog;
+        }
+
+        //刷新设备列表, 等待nCount个设备应答
+        public bool Search(int nCount)
+        {
+            Click("BnSearchDevice");
+            return WaitFor(() => Get<ListView>("deviceListview").Items.Count == nCount);
+        }
+
+        //只勾选指定的行
+        public void Check(params int[] rows)
+        {
+            Run(() =>
+            {
+                foreach (ListViewItem item in Get<ListView>("deviceListview").Items)
+                {
+                    item.Checked = rows.Contains(item.Index);
+                }
+                return 0;
+            });
+        }
+
+        public string Cell(int nRow, int nColumn)
+        {
+            return Run(() => Get<ListView>("deviceListview").Items[nRow].SubItems[nColumn].Text);
         }
 
         //读取并关闭弹出的消息框
