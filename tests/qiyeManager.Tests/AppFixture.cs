@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -107,6 +108,30 @@ namespace qiyeManager.Tests
                 }
                 return 0;
             });
+        }
+
+        public int Row(string strId)
+        {
+            return Run(() => Get<ListView>("deviceListview").FindItemWithText(strId).Index);
+        }
+
+        //如同用户点击一行
+        public void Select(string strId)
+        {
+            Run(() =>
+            {
+                ListViewItem item = Get<ListView>("deviceListview").FindItemWithText(strId);
+                item.Focused = true;
+                item.Selected = true;
+                return 0;
+            });
+        }
+
+        //用程序自己的密钥写入 ./key.hex
+        public void WriteKeyFile(string strUser, string strCode)
+        {
+            string strKey = (string)typeof(FormMain).GetField("m_strKey", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            File.WriteAllText("./key.hex", FormMain.AesEncrypt("{\"user\":\"" + strUser + "\",\"code\":\"" + strCode + "\"}", strKey));
         }
 
         public string Cell(int nRow, int nColumn)

@@ -18,37 +18,21 @@ namespace qiyeManager.Tests
             Assert.True(m_app.Search(2));
         }
 
-        private int Row(string strId)
-        {
-            return m_app.Run(() => m_app.Get<ListView>("deviceListview").FindItemWithText(strId).Index);
-        }
-
         //勾选一行, 获取它的设备日志
         private string GetLog(string strId)
         {
-            m_app.Check(Row(strId));
+            m_app.Check(m_app.Row(strId));
             m_app.SetText("txDeviceLog", "");
             m_app.Click("bnGetDeviceLog");
             Assert.True(m_app.WaitFor(() => m_app.Get<TextBox>("txDeviceLog").Text.Length > 0));
             return m_app.Text("txDeviceLog");
         }
 
-        private void Select(string strId)
-        {
-            m_app.Run(() =>
-            {
-                ListViewItem item = m_app.Get<ListView>("deviceListview").FindItemWithText(strId);
-                item.Focused = true;
-                item.Selected = true;
-                return 0;
-            });
-        }
-
         [Fact]
         public void SearchListsEachDeviceWithItsAddress()
         {
-            int nRow1 = Row(DeviceFixture.DEVICE_1);
-            int nRow2 = Row(DeviceFixture.DEVICE_2);
+            int nRow1 = m_app.Row(DeviceFixture.DEVICE_1);
+            int nRow2 = m_app.Row(DeviceFixture.DEVICE_2);
             Assert.Equal("SAI-20C-E", m_app.Cell(nRow1, 2));
             Assert.Equal("127.0.0.1", m_app.Cell(nRow1, 3));
             Assert.Equal("1", m_app.Cell(nRow1, 6));
@@ -70,23 +54,23 @@ namespace qiyeManager.Tests
         [Fact]
         public void PickingARowFillsTheFields()
         {
-            Select(DeviceFixture.DEVICE_2);
+            m_app.Select(DeviceFixture.DEVICE_2);
             Assert.Equal(DeviceFixture.DEVICE_2, m_app.Text("textOldSerial"));
             Assert.Equal(DeviceFixture.DEVICE_2, m_app.Text("textBoxDeviceID"));
             Assert.Equal(DeviceFixture.DEVICE_2, m_app.Text("textBoxDeviceSerial"));
-            Assert.Equal(m_app.Cell(Row(DeviceFixture.DEVICE_2), 4), m_app.Text("textBoxServerAddr"));
+            Assert.Equal(m_app.Cell(m_app.Row(DeviceFixture.DEVICE_2), 4), m_app.Text("textBoxServerAddr"));
         }
 
         [Fact]
         public void ServerAndPasswordShowInTheNextSearch()
         {
-            m_app.Check(Row(DeviceFixture.DEVICE_1));
+            m_app.Check(m_app.Row(DeviceFixture.DEVICE_1));
             m_app.SetText("textBoxServerAddr", "srv01");
             m_app.SetText("textBoxPsw", "pw123");
             m_app.Click("buttonSetServer");
-            Assert.True(m_app.WaitFor(() => m_app.Get<ListView>("deviceListview").Items.Count == 2 && m_app.Cell(Row(DeviceFixture.DEVICE_1), 4) == "srv01"));
-            Assert.Equal("pw123", m_app.Cell(Row(DeviceFixture.DEVICE_1), 5));
-            Assert.NotEqual("srv01", m_app.Cell(Row(DeviceFixture.DEVICE_2), 4));
+            Assert.True(m_app.WaitFor(() => m_app.Get<ListView>("deviceListview").Items.Count == 2 && m_app.Cell(m_app.Row(DeviceFixture.DEVICE_1), 4) == "srv01"));
+            Assert.Equal("pw123", m_app.Cell(m_app.Row(DeviceFixture.DEVICE_1), 5));
+            Assert.NotEqual("srv01", m_app.Cell(m_app.Row(DeviceFixture.DEVICE_2), 4));
         }
 
         [Fact]
@@ -100,7 +84,7 @@ namespace qiyeManager.Tests
         [Fact]
         public void NetworkIsSetByDhcpOrByHand()
         {
-            m_app.Check(Row(DeviceFixture.DEVICE_1));
+            m_app.Check(m_app.Row(DeviceFixture.DEVICE_1));
             m_app.Run(() => m_app.Get<CheckBox>("checkBoxAuto").Checked = true);
             Assert.False(m_app.Run(() => m_app.Get<TextBox>("textBoxIP").Enabled));
             m_app.Click("buttonSetNet");
@@ -119,7 +103,7 @@ namespace qiyeManager.Tests
             byte[] firmware = new byte[3 * 1024 * 1024 + 12345];
             new Random(7).NextBytes(firmware);
             File.WriteAllBytes(strFile, firmware);
-            int nRow = Row(DeviceFixture.DEVICE_1);
+            int nRow = m_app.Row(DeviceFixture.DEVICE_1);
             m_app.Check(nRow);
 
             m_app.Click("bnScan");
@@ -143,7 +127,7 @@ namespace qiyeManager.Tests
         [Fact]
         public void BrightnessAndVolumeReachTheDevice()
         {
-            m_app.Check(Row(DeviceFixture.DEVICE_2));
+            m_app.Check(m_app.Row(DeviceFixture.DEVICE_2));
             m_app.SetText("textLight", "56");
             m_app.Click("bnLightSet");
             m_app.SetText("textVolume", "30");
@@ -162,8 +146,8 @@ namespace qiyeManager.Tests
         [Fact]
         public void QiyeSettingsAreSetThenCleared()
         {
-            Select(DeviceFixture.DEVICE_1);
-            m_app.Check(Row(DeviceFixture.DEVICE_1));
+            m_app.Select(DeviceFixture.DEVICE_1);
+            m_app.Check(m_app.Row(DeviceFixture.DEVICE_1));
             m_app.SetText("txSecreteNo", "sec 42");
             m_app.SetText("txQRURL", "https://qr.test/a");
             m_app.Click("BnSet");
@@ -178,7 +162,7 @@ namespace qiyeManager.Tests
         [Fact]
         public void DeviceLogShowsWhatThatDeviceReceivedUntilCleared()
         {
-            m_app.Check(Row(DeviceFixture.DEVICE_2));
+            m_app.Check(m_app.Row(DeviceFixture.DEVICE_2));
             m_app.SetText("textVolume", "20");
             m_app.Click("bnSetVolume");
             string strLog = GetLog(DeviceFixture.DEVICE_2);
@@ -192,7 +176,7 @@ namespace qiyeManager.Tests
         [Fact]
         public void CardNumbersSetAreGotBack()
         {
-            m_app.Check(Row(DeviceFixture.DEVICE_1));
+            m_app.Check(m_app.Row(DeviceFixture.DEVICE_1));
             m_app.SetText("txAddNo", "1001,1002");
             m_app.SetText("txDelNo", "2001");
             m_app.Click("bnSetCardID");
