@@ -63,12 +63,19 @@ namespace qiyeManager.Tests
             m_listener.Start();
             Thread thread = new Thread(() =>
             {
-                while (m_listener.IsListening)
+                try
                 {
-                    HttpListenerContext context = m_listener.GetContext();
-                    byte[] reply = Encoding.UTF8.GetBytes(m_strReply);
-                    context.Response.OutputStream.Write(reply, 0, reply.Length);
-                    context.Response.Close();
+                    while (true)
+                    {
+                        HttpListenerContext context = m_listener.GetContext();
+                        byte[] reply = Encoding.UTF8.GetBytes(m_strReply);
+                        context.Response.OutputStream.Write(reply, 0, reply.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (HttpListenerException)
+                {
+                    //Dispose 关闭了监听
                 }
             });
             thread.IsBackground = true;
