@@ -54,14 +54,9 @@ namespace RegisterStub
             }
             Dictionary<string, object> mapReply = new Dictionary<string, object>();
             string strHash;
-            if (!mapRes.TryGetValue("hash", out strHash) || !mapRes.ContainsKey("serial") || !mapRes.ContainsKey("user") || !mapRes.ContainsKey("code"))
-            {
-                mapReply["code"] = 40000;
-                mapReply["message"] = "缺少参数";
-                return mapReply;
-            }
+            mapRes.TryGetValue("hash", out strHash);
             mapRes.Remove("hash");
-            if (Hash(mapRes) != strHash)
+            if (Hash(mapRes) != strHash || !mapRes.ContainsKey("serial") || !mapRes.ContainsKey("user") || !mapRes.ContainsKey("code"))
             {
                 mapReply["code"] = 40001;
                 mapReply["message"] = "hash校验失败";
