@@ -127,11 +127,16 @@ namespace qiyeManager.Tests
             });
         }
 
-        //用程序自己的密钥写入 ./key.hex
-        public void WriteKeyFile(string strUser, string strCode)
+        //程序用自己的密钥加密后的密匙文件内容
+        public string KeyText(string strUser, string strCode)
         {
             string strKey = (string)typeof(FormMain).GetField("m_strKey", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            File.WriteAllText("./key.hex", FormMain.AesEncrypt("{\"user\":\"" + strUser + "\",\"code\":\"" + strCode + "\"}", strKey));
+            return FormMain.AesEncrypt("{\"user\":\"" + strUser + "\",\"code\":\"" + strCode + "\"}", strKey);
+        }
+
+        public void WriteKeyFile(string strUser, string strCode)
+        {
+            File.WriteAllText("./key.hex", KeyText(strUser, strCode));
         }
 
         public string Cell(int nRow, int nColumn)

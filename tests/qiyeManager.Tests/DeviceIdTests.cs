@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
@@ -34,8 +33,7 @@ namespace qiyeManager.Tests
             m_app.Click("bnSaveKeyFile");
             m_app.ChooseFile(strFile);
             Assert.Equal("生成成功", m_app.CloseMessageBox());
-            string strKey = (string)typeof(FormMain).GetField("m_strKey", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            Assert.Equal(FormMain.AesEncrypt("{\"user\":\"factory\",\"code\":\"c0de\"}", strKey), File.ReadAllText(strFile));
+            Assert.Equal(m_app.KeyText("factory", "c0de"), File.ReadAllText(strFile));
 
             File.Delete("./key.hex");
             m_app.Click("bnLoadKeyFile");
