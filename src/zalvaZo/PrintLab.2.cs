@@ -102,9 +102,9 @@ namespace zalvaZo
 
         //索引记录
         [System.Runtime.InteropServices.DllImport("zdPrintLab.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-        public static extern  int PTK_SeekRecord(long lIndex);
+        public static extern  int PTK_SeekRecord(int lIndex);
         [System.Runtime.InteropServices.DllImport("zdPrintLab.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-        public static extern  int PTK_SeekPage(long lIndex);
+        public static extern  int PTK_SeekPage(int lIndex);
 
         //生成模板
         //图形.box
@@ -115,11 +115,11 @@ namespace zalvaZo
         //0：线条，1：矩形，2：空心矩形，3：三角1，4：三角2
         //5：三角3，6：三角4，7：圆1，8：圆2
         [System.Runtime.InteropServices.DllImport("zdPrintLab.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-        public static extern  int PTK_DrawLine(long left, long top, int texture, UInt32 row, UInt32 height,UInt32 bold, string key, string data);
+        public static extern  int PTK_DrawLine(int left, int top, int texture, UInt32 row, UInt32 height,UInt32 bold, string key, string data);
         //绘制空心矩形
         //bold 外框粗细, mm
         [System.Runtime.InteropServices.DllImport("zdPrintLab.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
-        public static extern  int PTK_DrawBox(long left, long top, int texture, UInt32 row, UInt32 height, UInt32 bold, string key, string data);
+        public static extern  int PTK_DrawBox(int left, int top, int texture, UInt32 row, UInt32 height, UInt32 bold, string key, string data);
 
         //打印图形
         //下列打印命令都需要主板支持才行，机型不支持的会返回失败；
@@ -148,7 +148,7 @@ namespace zalvaZo
         [System.Runtime.InteropServices.DllImport("zdPrintLab.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
         public static extern int PTK_DrawTextTrueType(int left, int top, int font_height, int font_angle, string logic_font_name, int font_orientation, int font_weight, bool font_italic, bool font_underline, bool font_struct_out, string key, string data);
 
-        [System.Runtime.InteropServices.DllImport("zdPrintLab.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
+        [System.Runtime.InteropServices.DllImport("zdPrintLab.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.I4)]
         public static extern int PTK_DrawTextTrueTypeW(int left, int top, int font_height, int font_angle, string logic_font_name, int font_orientation, int font_weight, bool font_italic, bool font_underline, bool font_struct_out, string key,string data);
 

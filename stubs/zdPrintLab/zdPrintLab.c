@@ -1,8 +1,9 @@
 /* Stand-in for the label printer's zdPrintLab.dll and the printer itself, which these
  * machines lack: the functions FormMain.bnPrint_Click calls, with PrintLab.2.cs's signatures
- * (strings arrive as UTF-8, bool as a 4-byte int). The calls build up the label and
- * PTK_PrintLabel appends it as readable text to the file named by ZDPRINTLAB_OUTPUT, or to
- * zdPrintLab-labels.txt in the working folder when that is unset. */
+ * (strings arrive as UTF-8, PTK_DrawTextTrueTypeW's as UTF-16; bool as a 4-byte int). The
+ * calls build up the label and PTK_PrintLabel appends it as readable text to the file named
+ * by ZDPRINTLAB_OUTPUT, or to zdPrintLab-labels.txt in the working folder when that is unset. */
+#include <iconv.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -18,6 +19,21 @@ static char items[65536];
 static void add_item(const char *text)
 {
     strncat(items, text, sizeof(items) - strlen(items) - 1);
+}
+
+/* PTK_DrawTextTrueTypeW's UTF-16 strings, as UTF-8 for the label file */
+static void from_utf16(const char *text, char *out, size_t size)
+{
+    char *in = (char *)text;
+    size_t in_left = 0, out_left = size - 1;
+    iconv_t cd = iconv_open("UTF-8", "UTF-16LE");
+    while (text[in_left] != 0 || text[in_left + 1] != 0)
+    {
+        in_left += 2;
+    }
+    iconv(cd, &in, &in_left, &out, &out_left);
+    *out = '\0';
+    iconv_close(cd);
 }
 
 int OpenPort(const char *port)
@@ -93,13 +109,16 @@ int PTK_DrawTextTrueTypeW(int left, int top, int font_height, int font_angle, co
                           int font_orientation, int font_weight, int italic, int underline, int strike_out,
                           const char *key, const char *data)
 {
-    char line[4096];
+    char line[4096], font[256], key8[256], data8[1024];
     if (!open_port)
     {
         return RESULT_HAND_INVALID;
     }
+    from_utf16(font_name, font, sizeof(font));
+    from_utf16(key, key8, sizeof(key8));
+    from_utf16(data, data8, sizeof(data8));
     snprintf(line, sizeof(line), "TEXT left=%d top=%d height=%d angle=%d font=%s orientation=%d weight=%d italic=%d underline=%d strikeout=%d key=%s data=%s\n",
-             left, top, font_height, font_angle, font_name, font_orientation, font_weight, italic, underline, strike_out, key, data);
+             left, top, font_height, font_angle, font, font_orientation, font_weight, italic, underline, strike_out, key8, data8);
     add_item(line);
     return RESULT_SUCCESS;
 }
