@@ -1541,13 +1541,19 @@ namespace qiyeManager
                 string temp2 = str.Replace(" ", string.Empty);
                 if (temp2.Length == 0) continue;
                 string temp3 = "";            
-                if(temp2.Length > 5)
+                //编码后面或者单独的 '文本'
+                int nQuote = temp2.IndexOf('\'');
+                if(nQuote >= 0)
                 {
-                    temp3 = temp2.Substring(6, temp2.Length - 6);
-                    temp2 = temp2.Substring(0, 5);
+                    temp3 = temp2.Substring(nQuote).Replace("'", string.Empty);
+                    temp2 = temp2.Substring(0, nQuote);
                 }
-                Char ch = (char)(int.Parse(temp2));
-                string str2 = ch.ToString();
+                string str2 = "";
+                if (temp2.Length > 0)
+                {
+                    Char ch = (char)(int.Parse(temp2));
+                    str2 = ch.ToString();
+                }
                 strResult = strResult+str2+ temp3;
             }
             return strResult;

@@ -46,6 +46,7 @@ namespace qiyeManager.Tests
             Assert.Contains("LABEL printer=ZD888\nspeed=4 darkness=12\nheight=400 gap=24 offset=0 auto_detect=0\nwidth=600\n", strLabel);
             Assert.Matches("QR left=20 top=30 ratio=0 size=4 ec_level=2 reverse=3 mask=3 key=QR[0-9]+ data=01002tbfqe8d\n", strLabel);
             Assert.Matches("TEXT left=200 top=40 height=24 angle=0 font=宋体 orientation=1 weight=400 italic=0 underline=0 strikeout=0 key=TXT[0-9]+ data=设备ID:01002tbfqe8d\n", strLabel);
+            Assert.Matches("TEXT left=20 top=300 height=16 angle=0 font=Arial orientation=1 weight=400 italic=0 underline=0 strikeout=0 key=TXT[0-9]+ data=SN:\n", strLabel);
             Assert.Contains("copies=1 mode=1\nEND\n", strLabel);
         }
 
