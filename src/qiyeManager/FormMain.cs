@@ -1445,6 +1445,7 @@ namespace qiyeManager
         {
             BinaryReader br = new BinaryReader(new FileStream(strFileName, FileMode.Open));
             byte[] bytes = br.ReadBytes((int)br.BaseStream.Length);
+            br.Close();
             string str = System.Text.Encoding.Default.GetString(bytes);
 
              
@@ -1518,7 +1519,6 @@ namespace qiyeManager
             mapReply["childs"] = arrayChilds;
 
             m_mapRoot = mapReply;
-            br.Close();
         }
 
         private UInt32 get_ec_level(string strData)
