@@ -93,7 +93,7 @@ namespace qiyeManager
                     }
                     mutex.ReleaseMutex();
                 }
-                catch(WebException se)
+                catch(SocketException se)
                 {
                     Console.WriteLine(se.ToString());
                 }

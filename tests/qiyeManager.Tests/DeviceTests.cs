@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -38,6 +40,19 @@ namespace qiyeManager.Tests
             Assert.Equal("1", m_app.Cell(nRow1, 6));
             Assert.Equal("127.0.0.2", m_app.Cell(nRow2, 3));
             Assert.Equal("0", m_app.Cell(nRow2, 6));
+        }
+
+        [Fact]
+        public void SearchStillWorksAfterAReceiveError()
+        {
+            //接收超时: 下一次Receive抛出SocketException
+            Socket socket = m_app.Get<UdpClient>("m_udp_client").Client;
+            socket.ReceiveTimeout = 100;
+            Assert.True(m_app.Search(2));
+            Thread.Sleep(500);
+            socket.ReceiveTimeout = 0;
+            Thread.Sleep(200);
+            Assert.True(m_app.Search(2));
         }
 
         [Fact]
