@@ -156,11 +156,13 @@ namespace qiyeManager
         private void ThreadSensorTest()
         {
             int nHwnd = FindWindow(null, "Managementtool");
+            int nSensor = 0;
             while(true)
             {
                 if(m_bSensorThreadRun && nHwnd>0)
                 {
-                    SendMessage(nHwnd, MESSAGE_SENSOR_CHECK, new IntPtr(0), IntPtr.Zero);
+                    SendMessage(nHwnd, MESSAGE_SENSOR_CHECK, new IntPtr(nSensor), IntPtr.Zero);
+                    nSensor = 1 - nSensor;
                 }
                 Thread.Sleep(5000);
             }
