@@ -665,6 +665,11 @@ namespace qiyeManager
 
         private void deviceListview_SelectedIndexChanged(object sender, EventArgs e)
         {
+            //列表清空时没有焦点行
+            if (deviceListview.FocusedItem == null)
+            {
+                return;
+            }
             string strServeAddr = deviceListview.FocusedItem.SubItems[4].Text;
             string strPassword = deviceListview.FocusedItem.SubItems[5].Text;
 
