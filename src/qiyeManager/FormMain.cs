@@ -293,6 +293,9 @@ namespace qiyeManager
             {
                 string pStrIP = Marshal.PtrToStringAnsi(msg.LParam);
                 string pStr = Marshal.PtrToStringAnsi(msg.WParam);
+                //发送方用StringToHGlobalAnsi分配, 读取后释放
+                Marshal.FreeHGlobal(msg.LParam);
+                Marshal.FreeHGlobal(msg.WParam);
 
                 //超过4k清空
                 if(textBoxLog.TextLength > 0x1000)
@@ -309,6 +312,7 @@ namespace qiyeManager
             else if (msg.Msg == MESSAGE_LOG)
             {
                 string pStr = Marshal.PtrToStringAnsi(msg.WParam);
+                Marshal.FreeHGlobal(msg.WParam);
                 Log(pStr);
             }
             else if(msg.Msg == MESSAGE_SENSOR_CHECK)
@@ -332,6 +336,7 @@ namespace qiyeManager
             {
                
                 string strReply = Marshal.PtrToStringAnsi(msg.WParam);
+                Marshal.FreeHGlobal(msg.WParam);
                 Dictionary<string, object> mapReply = m_serializer.Deserialize<Dictionary<string, object>>(strReply);
                 string strDeviceSerial = mapReply["serial"].ToString();
                 int errcode = (int)mapReply["err"];
@@ -375,6 +380,7 @@ namespace qiyeManager
                
                 int strReply = intPtr.ToInt32();
                 string strDeviceSerial = Marshal.PtrToStringAnsi(msg.LParam);
+                Marshal.FreeHGlobal(msg.LParam);
 
                 foreach (ListViewItem ls in deviceListview.Items)
                 {
