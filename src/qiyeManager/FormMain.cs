@@ -250,42 +250,53 @@ namespace qiyeManager
             Socket client= pack.Value.client;
             //open file
             BinaryReader binaryReader = new BinaryReader(new FileStream(data.filepath, FileMode.Open));
-            //字节数组
-            Byte[] sendbyte = new byte[1024000];
-            int nReadLen = 0;
-            byte[] head = BitConverter.GetBytes(TCP_UPGRADE_HEAD);
-            string[] paths = data.filepath.Split('\\');
-            string filename = paths[paths.Length - 1];
-            byte[] filenamebyte=Encoding.Default.GetBytes(filename);
-            byte[] filenamebytelen=BitConverter.GetBytes(filenamebyte.Length);
-
-            byte[] firstsendbyte =((BitConverter.GetBytes(head.Length+filenamebyte.Length+filenamebytelen.Length+4)).Concat(head).Concat(filenamebytelen).Concat(filenamebyte)).ToArray<byte>();
-            client.Send(firstsendbyte);
-
-            long totalLength = binaryReader.BaseStream.Length;
-            float readLength = 0;
-
-            while ((nReadLen=binaryReader.Read(sendbyte, 0, sendbyte.Length)) > 0)
+            try
             {
-                //初始化发送的数据
-                byte[] filehead = BitConverter.GetBytes(TCP_UPGRADE_FILE);
-                readLength += nReadLen;
-                float process = (readLength / totalLength) * 100;
-                byte[] fileData = BitConverter.GetBytes((int)(process));
-                byte[] datalength = BitConverter.GetBytes(nReadLen);
-                byte[] sendcontent = (BitConverter.GetBytes(filehead.Length + fileData.Length + datalength.Length + 4 + sendbyte.Length)).Concat(filehead).Concat(fileData).Concat(datalength).Concat(sendbyte).ToArray<byte>();
-                //发送数据
-                client.Send(sendcontent);
-                int process2 = (int)process;
-                SendMessage(nHwnd, MESSAGE_SEND_FILE_MSG, new IntPtr(process2),Marshal.StringToHGlobalAnsi(data.serial));             
+                //字节数组
+                Byte[] sendbyte = new byte[1024000];
+                int nReadLen = 0;
+                byte[] head = BitConverter.GetBytes(TCP_UPGRADE_HEAD);
+                string[] paths = data.filepath.Split('\\');
+                string filename = paths[paths.Length - 1];
+                byte[] filenamebyte=Encoding.Default.GetBytes(filename);
+                byte[] filenamebytelen=BitConverter.GetBytes(filenamebyte.Length);
+
+                byte[] firstsendbyte =((BitConverter.GetBytes(head.Length+filenamebyte.Length+filenamebytelen.Length+4)).Concat(head).Concat(filenamebytelen).Concat(filenamebyte)).ToArray<byte>();
+                client.Send(firstsendbyte);
+
+                long totalLength = binaryReader.BaseStream.Length;
+                float readLength = 0;
+
+                while ((nReadLen=binaryReader.Read(sendbyte, 0, sendbyte.Length)) > 0)
+                {
+                    //初始化发送的数据
+                    byte[] filehead = BitConverter.GetBytes(TCP_UPGRADE_FILE);
+                    readLength += nReadLen;
+                    float process = (readLength / totalLength) * 100;
+                    byte[] fileData = BitConverter.GetBytes((int)(process));
+                    byte[] datalength = BitConverter.GetBytes(nReadLen);
+                    byte[] sendcontent = (BitConverter.GetBytes(filehead.Length + fileData.Length + datalength.Length + 4 + sendbyte.Length)).Concat(filehead).Concat(fileData).Concat(datalength).Concat(sendbyte).ToArray<byte>();
+                    //发送数据
+                    client.Send(sendcontent);
+                    int process2 = (int)process;
+                    SendMessage(nHwnd, MESSAGE_SEND_FILE_MSG, new IntPtr(process2),Marshal.StringToHGlobalAnsi(data.serial));             
+                }
+                //发送结束头
+                byte[] endhead = BitConverter.GetBytes(TCP_UPGRADE_END);
+                byte[] filesizebytelen = BitConverter.GetBytes(totalLength);
+                byte[] sendendhead =((BitConverter.GetBytes(endhead.Length+filesizebytelen.Length+4)).Concat(endhead).Concat(filesizebytelen)).ToArray<byte>();
+                client.Send(sendendhead);
             }
-            //关闭文件
-            binaryReader.Close();
-            //发送结束头
-            byte[] endhead = BitConverter.GetBytes(TCP_UPGRADE_END);
-            byte[] filesizebytelen = BitConverter.GetBytes(totalLength);
-            byte[] sendendhead =((BitConverter.GetBytes(endhead.Length+filesizebytelen.Length+4)).Concat(endhead).Concat(filesizebytelen)).ToArray<byte>();
-            client.Send(sendendhead);
+            catch (SocketException se)
+            {
+                //设备断开了连接
+                Console.WriteLine(se.ToString());
+            }
+            finally
+            {
+                //关闭文件
+                binaryReader.Close();
+            }
         }
         protected override void WndProc(ref Message msg)
         {

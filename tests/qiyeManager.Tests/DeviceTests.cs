@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -129,6 +131,39 @@ namespace qiyeManager.Tests
             Assert.True(m_app.WaitFor(() => m_app.Cell(nRow, 1) == "更新完成", 30000));
             Assert.True(m_app.WaitFor(() => m_app.Text("textUplog").Contains("关闭连接,设备id:" + DeviceFixture.DEVICE_1)));
             Assert.Equal(firmware, File.ReadAllBytes(Path.Combine(m_devices.m_strDir, DeviceFixture.DEVICE_1 + "_fw.bin")));
+        }
+
+        [Fact]
+        public void DeviceDroppingTheUpgradeLeavesTheProgramRunning()
+        {
+            //程序里未处理的异常会结束程序
+            object error = null;
+            UnhandledExceptionEventHandler handler = (s, e) => error = e.ExceptionObject;
+            AppDomain.CurrentDomain.UnhandledException += handler;
+            //127.0.0.3上的设备: 应答搜索, 收到升级的第一个帧头后断开连接
+            IPAddress address = IPAddress.Parse("127.0.0.3");
+            TcpListener listener = new TcpListener(address, 7040);
+            listener.Start();
+            UdpClient device = new UdpClient(new IPEndPoint(address, 0));
+            byte[] reply = Encoding.Default.GetBytes("ActResp: yes I am online id=0100dropped0 Hardware=SAI-10A enable_change_id=0");
+            device.Send(reply, reply.Length, (IPEndPoint)m_app.Get<UdpClient>("m_udp_client").Client.LocalEndPoint);
+            Assert.True(m_app.WaitFor(() => m_app.Get<ListView>("deviceListview").Items.Count == 3));
+            string strFile = Path.Combine(m_devices.m_strDir, "drop.bin");
+            File.WriteAllBytes(strFile, new byte[3 * 1024 * 1024]);
+            m_app.Check(m_app.Row("0100dropped0"));
+            m_app.SetText("textFilePath", strFile);
+            m_app.Click("buttonUpdate");
+
+            TcpClient client = listener.AcceptTcpClient();
+            client.GetStream().Read(new byte[4], 0, 4);
+            client.LingerState = new LingerOption(true, 0);
+            client.Close();
+            listener.Stop();
+            device.Close();
+            Thread.Sleep(1000);
+            AppDomain.CurrentDomain.UnhandledException -= handler;
+            Assert.Null(error);
+            Assert.True(m_app.Search(2));
         }
 
         [Fact]
