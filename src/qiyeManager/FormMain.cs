@@ -192,7 +192,7 @@ namespace qiyeManager
             int len = 0;
             while (client.Connected)
             {
-                if (client.Receive(recvarry, 4, SocketFlags.None) < 0)
+                if ((recvarry = ReceivePayload(client, 4)) == null)
                 {
                     break;
                 }
