@@ -24,8 +24,8 @@ namespace qiyeManager
                 // no such key.
                 string key = @"SYSTEM\CurrentControlSet\Control\Network\{4D36E972-E325-11CE-BFC1-08002BE10318}\" + netInterface.Id + @"\Connection";
 
-                // Opened read-only, so this needs no administrative rights, and the key is not
-                // disposed here.
+                // Opened read-only, so this needs no administrative rights; closed once its two
+                // values are read.
                 Microsoft.Win32.RegistryKey RegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key, false);
 
                 // A missing key just skips this interface instead of throwing.
@@ -37,6 +37,7 @@ namespace qiyeManager
 
                     // Read but never used in the filter below.
                     int mediaSubType = Convert.ToInt32(RegKey.GetValue("MediaSubType", 0));
+                    RegKey.Close();
 
                     // Only adapters whose PnP instance ID starts with PCI count as the wired card;
                     // USB or software adapters are excluded.
@@ -76,9 +77,9 @@ namespace qiyeManager
             {
                 MethodInfo get = pro.GetGetMethod();
                 if (get == null || !get.IsPublic) continue; // 只拿可供公用访问的属性
+                if (pro.GetIndexParameters().Length > 0) continue; // 索引器没有可取的值
                 // The getter is invoked twice, once for the null check and once for the value, so
-                // a getter with side effects or a changing value runs twice. Indexed properties
-                // throw here because no index arguments are supplied.
+                // a getter with side effects or a changing value runs twice.
                 if (get!=null && get.Invoke(obj, null)!=null)
                 {
                     // Add throws on a duplicate name, which can happen when a derived type hides a
