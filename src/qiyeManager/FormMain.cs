@@ -187,7 +187,7 @@ namespace qiyeManager
 
             Socket client = obj as Socket;
             int nHwnd = FindWindow(null, "Managementtool");
-            byte[] recvarry = new byte[4];
+            byte[] recvarry;
             byte[] data;
             int len = 0;
             while (client.Connected)
