@@ -1,5 +1,5 @@
 /* Stand-in for the label printer's zdPrintLab.dll and the printer itself, which these
- * machines lack: the functions FormMain.bnPrint_Click calls, with PrintLab.2.cs's signatures
+ * machines lack: the functions FormMain.bnPrint_Click calls, with PrintLab.zdPrintLab.cs's signatures
  * (strings arrive as UTF-8, PTK_DrawTextTrueTypeW's as UTF-16; bool as a 4-byte int). The
  * calls build up the label and PTK_PrintLabel appends it as readable text to the file named
  * by ZDPRINTLAB_OUTPUT, or to zdPrintLab-labels.txt in the working folder when that is unset. */
