@@ -1,8 +1,4 @@
 using System;
-using System.Security.Cryptography;
-using System.Net.Sockets;
-using System.Net.Http;
-using System.Web.Script.Serialization;
 
 namespace zalvaZo
 {
