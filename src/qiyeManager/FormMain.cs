@@ -1775,7 +1775,6 @@ namespace qiyeManager
             UDPSend(BufferSend, BufferSend.Length);
         }
 
-        public static JavaScriptSerializer m_seriallize = new JavaScriptSerializer();
         private void BnQRSet_Click(object sender, EventArgs e)
         {
             if (txQRURL.Text.Length == 0)
@@ -1792,7 +1791,7 @@ namespace qiyeManager
             Dictionary<string, object> mapSend = new Dictionary<string, object>();
             mapSend["cmd"] = "set_qr_url";
             mapSend["url"] = txQRURL.Text.Replace(" ",string.Empty);
-            string strJson = m_seriallize.Serialize(mapSend);
+            string strJson = m_serializer.Serialize(mapSend);
 
             if (strIP.Length == 0)
             {
@@ -1816,7 +1815,7 @@ namespace qiyeManager
                 recvString = recvString + sr.ReadLine();
             }
 
-            Dictionary<string, object> mapRecv = m_seriallize.Deserialize<Dictionary<string, object>>(recvString);
+            Dictionary<string, object> mapRecv = m_serializer.Deserialize<Dictionary<string, object>>(recvString);
             if ((int)mapRecv["code"] != 20000)
             {
                 MessageBox.Show("设置失败");
@@ -1848,7 +1847,7 @@ namespace qiyeManager
             string strIP = deviceListview.CheckedItems[0].SubItems[3].Text;
             Dictionary<string, object> mapSend = new Dictionary<string, object>();
             mapSend["cmd"] = "empty_set";
-            string strJson = m_seriallize.Serialize(mapSend);
+            string strJson = m_serializer.Serialize(mapSend);
 
             if (strIP.Length == 0)
             {
@@ -1872,7 +1871,7 @@ namespace qiyeManager
                 recvString = recvString + sr.ReadLine();
             }
 
-            Dictionary<string, object> mapRecv = m_seriallize.Deserialize<Dictionary<string, object>>(recvString);
+            Dictionary<string, object> mapRecv = m_serializer.Deserialize<Dictionary<string, object>>(recvString);
             if ((int)mapRecv["code"] != 20000)
             {
                 MessageBox.Show("设置失败");
