@@ -328,9 +328,8 @@ namespace qiyeManager
             }
             else if(msg.Msg == MESSAGE_SENSOR_CHECK)
             {
-                IntPtr intPtr = msg.WParam;
                 Log("msg MESSAGE_SENSOR_CHECK \n");
-                int value = intPtr.ToInt32();
+                int value = msg.WParam.ToInt32();
                 foreach (ListViewItem ls in deviceListview.Items)
                 {
                     if (ls.Checked)
@@ -387,9 +386,7 @@ namespace qiyeManager
 
             }else if(msg.Msg == MESSAGE_SEND_FILE_MSG)
             {
-                IntPtr intPtr = msg.WParam;
-               
-                int strReply = intPtr.ToInt32();
+                int nProcess = msg.WParam.ToInt32();
                 string strDeviceSerial = Marshal.PtrToStringAnsi(msg.LParam);
                 Marshal.FreeHGlobal(msg.LParam);
 
@@ -397,17 +394,17 @@ namespace qiyeManager
                 {
                     if (ls.SubItems[0].Text == strDeviceSerial)
                     {                            
-                        if (strReply == 0)
+                        if (nProcess == 0)
                         {
                             ls.SubItems[1].Text = "开始发送文件";
                             break;
                         }
-                        else if (strReply == 100)
+                        else if (nProcess == 100)
                         {
                             ls.SubItems[1].Text = "发送完毕";
                             break;
                         }
-                        ls.SubItems[1].Text = "发送文件:" +strReply.ToString();
+                        ls.SubItems[1].Text = "发送文件:" +nProcess.ToString();
                         break;
                     }
                 }
