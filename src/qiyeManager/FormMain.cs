@@ -244,10 +244,8 @@ namespace qiyeManager
         private void ThreadTCPUpgrade(object obj)
         {
             int nHwnd = FindWindow(null, "Managementtool");
-            UpgradeThreadPack? pack = null;
-            pack = obj as UpgradeThreadPack?;
-            UpgradeThreadPack data = pack.Value;
-            Socket client= pack.Value.client;
+            UpgradeThreadPack data = (UpgradeThreadPack)obj;
+            Socket client= data.client;
             //open file
             BinaryReader binaryReader = new BinaryReader(new FileStream(data.filepath, FileMode.Open));
             try
@@ -278,8 +276,7 @@ namespace qiyeManager
                     byte[] sendcontent = (BitConverter.GetBytes(filehead.Length + fileData.Length + datalength.Length + 4 + sendbyte.Length)).Concat(filehead).Concat(fileData).Concat(datalength).Concat(sendbyte).ToArray<byte>();
                     //发送数据
                     client.Send(sendcontent);
-                    int process2 = (int)process;
-                    SendMessage(nHwnd, MESSAGE_SEND_FILE_MSG, new IntPtr(process2),Marshal.StringToHGlobalAnsi(data.serial));             
+                    SendMessage(nHwnd, MESSAGE_SEND_FILE_MSG, new IntPtr((int)process),Marshal.StringToHGlobalAnsi(data.serial));             
                 }
                 //发送结束头
                 byte[] endhead = BitConverter.GetBytes(TCP_UPGRADE_END);
