@@ -423,31 +423,30 @@ namespace qiyeManager
         }
         private void DelReply(String strAddr, string strCMD)
         {
-            string recv = strCMD;
-            if (Regex.IsMatch(recv, "ActResp: yes I am online*"))
+            if (Regex.IsMatch(strCMD, "ActResp: yes I am online*"))
             {
-                Match math = Regex.Match(recv, "id=[0-9a-z]+");
-                string[] strings = math.Value.Split('=');
+                Match match = Regex.Match(strCMD, "id=[0-9a-z]+");
+                string[] strings = match.Value.Split('=');
                 string id = strings[1];
 
-                math = Regex.Match(recv, "server=[^ ]*");
-                strings = math.Value.Split('=');
+                match = Regex.Match(strCMD, "server=[^ ]*");
+                strings = match.Value.Split('=');
                 string server = "";
                 if (strings.Length == 2) { server = strings[1]; }
 
                 string password = "";
-                math = Regex.Match(recv, "password=[^ ]*");
-                strings = math.Value.Split('=');
+                match = Regex.Match(strCMD, "password=[^ ]*");
+                strings = match.Value.Split('=');
                 if (strings.Length == 2) { password = strings[1]; }
 
                 string hardware = "";
-                math = Regex.Match(recv, "Hardware=[^ ]*");
-                strings = math.Value.Split('=');
+                match = Regex.Match(strCMD, "Hardware=[^ ]*");
+                strings = match.Value.Split('=');
                 if (strings.Length == 2) { hardware = strings[1]; }
 
                 string change_id = "";
-                math = Regex.Match(recv, "enable_change_id=[^ ]*");
-                strings = math.Value.Split('=');
+                match = Regex.Match(strCMD, "enable_change_id=[^ ]*");
+                strings = match.Value.Split('=');
                 if (strings.Length == 2) { change_id = strings[1]; }
 
                 ListViewItem item = new ListViewItem(id);
@@ -464,22 +463,22 @@ namespace qiyeManager
                 }
                 deviceListview.Items.Add(item);
                 mapIDAndIP[id] = strAddr;
-            }else if (Regex.IsMatch(recv, "ActResp: set device id*"))
+            }else if (Regex.IsMatch(strCMD, "ActResp: set device id*"))
             {
                 //"ActResp: set device id OK, id=01002tbfqe8d"
                 BnSearchDevice_Click(null, null);
                 textOldSerial.Text = "";
                 textNewSerial.Text = "";
-                Match math = Regex.Match(recv, "set device id OK");
-                Match math2 = Regex.Match(recv, ", id=[^ ]*");
-                string[] strings = math2.Value.Split('=');
+                Match match = Regex.Match(strCMD, "set device id OK");
+                Match match2 = Regex.Match(strCMD, ", id=[^ ]*");
+                string[] strings = match2.Value.Split('=');
                 if (strings.Length != 2)
                 {
-                    MessageBox.Show("正则匹配设备ID错误,值=" + math2.Value);
+                    MessageBox.Show("正则匹配设备ID错误,值=" + match2.Value);
                     return;
                 }
                 string id = strings[1];
-                if (math.Success)
+                if (match.Success)
                 {
                     AddDeviceIDUpdateListAddItem("成功", "", id);
                 }
@@ -488,20 +487,20 @@ namespace qiyeManager
                     AddDeviceIDUpdateListAddItem("失败", "写入设备失败", id);
                 }
                 
-            }else if(Regex.IsMatch(recv, "ActResp: recover device id*"))
+            }else if(Regex.IsMatch(strCMD, "ActResp: recover device id*"))
             {
                 //ActResp: recover device id OK, id=011174rs displayname=SAI-20C-E
-                Match math2 = Regex.Match(recv, ", id=[^ ]*");
-                string[] strings = math2.Value.Split('=');
+                Match match2 = Regex.Match(strCMD, ", id=[^ ]*");
+                string[] strings = match2.Value.Split('=');
                 if (strings.Length != 2)
                 {
-                    MessageBox.Show("正则匹配设备ID错误,值=" + math2.Value);
+                    MessageBox.Show("正则匹配设备ID错误,值=" + match2.Value);
                     return;
                 }
                 string id = strings[1];
 
-                Match math = Regex.Match(recv, "recover device id OK");        
-                if (math.Success)
+                Match match = Regex.Match(strCMD, "recover device id OK");        
+                if (match.Success)
                 {
                     MessageBox.Show("还原设备ID成功, id=" + id);
                     BnSearchDevice_Click(null, null);
@@ -510,26 +509,26 @@ namespace qiyeManager
                 {
                     MessageBox.Show("还原设备ID失败, id=" + id);
                 }
-            }else if (Regex.IsMatch(recv, "ActResp: get log*"))
+            }else if (Regex.IsMatch(strCMD, "ActResp: get log*"))
             {
                 txDeviceLog.Text = strCMD;
 
-            }else if (Regex.IsMatch(recv, "Factory: set qiye_info*"))
+            }else if (Regex.IsMatch(strCMD, "Factory: set qiye_info*"))
             {
-                MessageBox.Show(strCMD.ToString());
+                MessageBox.Show(strCMD);
                 
-            }else if (Regex.IsMatch(recv, "ActResp: get cardid*"))
+            }else if (Regex.IsMatch(strCMD, "ActResp: get cardid*"))
             {
-                Match math = Regex.Match(recv, "id=[0-9a-z]+");
-                string[] strings = math.Value.Split('=');
+                Match match = Regex.Match(strCMD, "id=[0-9a-z]+");
+                string[] strings = match.Value.Split('=');
                 string id = strings[1];
 
-                 math = Regex.Match(recv, "addNo=[^ ]*");
-                strings = math.Value.Split('=');
+                 match = Regex.Match(strCMD, "addNo=[^ ]*");
+                strings = match.Value.Split('=');
                 string addNo = strings[1];
 
-                 math = Regex.Match(recv, "delNo=[^ ]*");
-                strings = math.Value.Split('=');
+                 match = Regex.Match(strCMD, "delNo=[^ ]*");
+                strings = match.Value.Split('=');
                 string delNo = strings[1];
 
                 txAddNo.Text = addNo;
