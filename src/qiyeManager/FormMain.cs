@@ -1793,14 +1793,13 @@ namespace qiyeManager
             }
 
             IPAddress remoteIP = IPAddress.Parse(strIP); 
-            TcpClient clint = new TcpClient(); 
-            clint.Connect(remoteIP, 12100);
+            TcpClient client = new TcpClient(); 
+            client.Connect(remoteIP, 12100);
             Console.WriteLine("服务器已经连接...请输入对话内容...");
-            NetworkStream stream = clint.GetStream();
+            NetworkStream stream = client.GetStream();
             StreamReader sr = new StreamReader(stream);
             StreamWriter sw = new StreamWriter(stream);
-            string sendMsg = strJson;
-            sw.WriteLine(sendMsg); //开始发送数据
+            sw.WriteLine(strJson); //开始发送数据
             sw.Flush(); //清空缓冲区
             string recvString = "";
             while (sr.Peek() != -1) //sr.Peek()判断流中是够有可用数据
@@ -1817,7 +1816,7 @@ namespace qiyeManager
             {
                 MessageBox.Show("设置成功");
             }
-            clint.Close();
+            client.Close();
         }
 
         private void bnGetQiyeDeviceInfo_Click(object sender, EventArgs e)
@@ -1849,14 +1848,13 @@ namespace qiyeManager
             }
 
             IPAddress remoteIP = IPAddress.Parse(strIP);
-            TcpClient clint = new TcpClient();
-            clint.Connect(remoteIP, 12100);
+            TcpClient client = new TcpClient();
+            client.Connect(remoteIP, 12100);
             Console.WriteLine("服务器已经连接...请输入对话内容...");
-            NetworkStream stream = clint.GetStream();
+            NetworkStream stream = client.GetStream();
             StreamReader sr = new StreamReader(stream);
             StreamWriter sw = new StreamWriter(stream);
-            string sendMsg = strJson;
-            sw.WriteLine(sendMsg); //开始发送数据
+            sw.WriteLine(strJson); //开始发送数据
             sw.Flush(); //清空缓冲区
             string recvString = "";
             while (sr.Peek() != -1) //sr.Peek()判断流中是够有可用数据
@@ -1873,7 +1871,7 @@ namespace qiyeManager
             {
                 MessageBox.Show("设置成功");
             }
-            clint.Close();
+            client.Close();
         }
 
         private void bnGetDeviceLog_Click(object sender, EventArgs e)
