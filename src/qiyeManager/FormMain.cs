@@ -1466,7 +1466,7 @@ namespace qiyeManager
             string str = System.Text.Encoding.Default.GetString(bytes);
 
              
-            Dictionary<string, Object> mapReply = new Dictionary<string, object>();
+            Dictionary<string, Object> mapRoot = new Dictionary<string, object>();
             
             int start = str.IndexOf("object");
             int end = str.LastIndexOf("end");
@@ -1476,7 +1476,7 @@ namespace qiyeManager
             int start2 = subString1.IndexOf("\r\n");
  
             string[] strtypes = str.Substring(0, start2).Split(' ');
-            mapReply["type"] = strtypes[1];
+            mapRoot["type"] = strtypes[1];
             subString1 = subString1.Substring(start2 + 2, subString1.Length-start2-2);
 
             //childs
@@ -1486,17 +1486,17 @@ namespace qiyeManager
   
             subString1 = subString1.Substring(0, start3).Replace("\n", string.Empty);
        
-            string[] lists = subString1.Split('\r');
-            foreach(string str1 in lists)
+            string[] lines = subString1.Split('\r');
+            foreach(string line in lines)
             {
-                string ss = str1.Replace(" ",string.Empty);
-                if (ss.Length == 0) continue;
-                string[] sss = ss.Split('=');
-                if (sss.Length == 2)
+                string strLine = line.Replace(" ",string.Empty);
+                if (strLine.Length == 0) continue;
+                string[] pair = strLine.Split('=');
+                if (pair.Length == 2)
                 {
-                    string key = sss[0];
-                    string values = sss[1];
-                    mapReply[key] = values;
+                    string key = pair[0];
+                    string values = pair[1];
+                    mapRoot[key] = values;
                 }
            }
             ArrayList arrayChilds = new ArrayList();
@@ -1511,31 +1511,31 @@ namespace qiyeManager
                 strChilds = strChilds.Substring(end4, strChilds.Length - end4);
                 
                 int start5 = element.IndexOf("\r\n");                
-                string[] songs = element.Substring(0,start5).Replace(" ",string.Empty).Split(':');
-                mapChild["type"] = songs[1];
+                string[] strChildTypes = element.Substring(0,start5).Replace(" ",string.Empty).Split(':');
+                mapChild["type"] = strChildTypes[1];
   
                 int start6 = start5 + 2;//"\r\n".length()
                 int end6 = element.IndexOf("end");              
-                string chileeElement = element.Substring(start6,end6 - start6);
-                string[] temp7 = chileeElement.Split('\n');
-                foreach(string str8 in temp7)
+                string childElement = element.Substring(start6,end6 - start6);
+                string[] childLines = childElement.Split('\n');
+                foreach(string line in childLines)
                 {
-                    string str9 = str8.Replace(" ", string.Empty);
-                    str9 = str9.Replace("\r", string.Empty);
-                    if (str9.Length == 0) continue;
-                    string[] sss = str9.Split('=');
-                    if (sss.Length == 2)
+                    string strLine = line.Replace(" ", string.Empty);
+                    strLine = strLine.Replace("\r", string.Empty);
+                    if (strLine.Length == 0) continue;
+                    string[] pair = strLine.Split('=');
+                    if (pair.Length == 2)
                     {
-                        string key = sss[0];
-                        string values = sss[1];
+                        string key = pair[0];
+                        string values = pair[1];
                         mapChild[key] = values;
                     }
                 }
                 arrayChilds.Add(mapChild);
             }
-            mapReply["childs"] = arrayChilds;
+            mapRoot["childs"] = arrayChilds;
 
-            m_mapRoot = mapReply;
+            m_mapRoot = mapRoot;
         }
 
         private UInt32 get_ec_level(string strData)
@@ -1552,26 +1552,26 @@ namespace qiyeManager
         private string unicode_to_charactor(string strUnicode)
         {
             string strResult = "";
-            string[] nList = strUnicode.Split('#');
-            foreach (string str in nList)
+            string[] strParts = strUnicode.Split('#');
+            foreach (string strPart in strParts)
             {
-                string temp2 = str.Replace(" ", string.Empty);
-                if (temp2.Length == 0) continue;
-                string temp3 = "";            
+                string strCode = strPart.Replace(" ", string.Empty);
+                if (strCode.Length == 0) continue;
+                string strText = "";            
                 //编码后面或者单独的 '文本'
-                int nQuote = temp2.IndexOf('\'');
+                int nQuote = strCode.IndexOf('\'');
                 if(nQuote >= 0)
                 {
-                    temp3 = temp2.Substring(nQuote).Replace("'", string.Empty);
-                    temp2 = temp2.Substring(0, nQuote);
+                    strText = strCode.Substring(nQuote).Replace("'", string.Empty);
+                    strCode = strCode.Substring(0, nQuote);
                 }
-                string str2 = "";
-                if (temp2.Length > 0)
+                string strChar = "";
+                if (strCode.Length > 0)
                 {
-                    Char ch = (char)(int.Parse(temp2));
-                    str2 = ch.ToString();
+                    Char ch = (char)(int.Parse(strCode));
+                    strChar = ch.ToString();
                 }
-                strResult = strResult+str2+ temp3;
+                strResult = strResult+strChar+ strText;
             }
             return strResult;
         }
