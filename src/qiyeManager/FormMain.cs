@@ -375,7 +375,7 @@ namespace qiyeManager
                         break;
                     }
                 }
-                if (mapReply["msg"].ToString() == "upgrade finished")
+                if (strMsg == "upgrade finished")
                 {
                     textUplog.AppendText("\r\n");
                     textUplog.AppendText("关闭连接,设备id:" + strDeviceSerial);
@@ -1189,8 +1189,8 @@ namespace qiyeManager
                 mapRes["user"] = textKeyUser.Text;
                 mapRes["code"] = textKeyCode.Text;
 
-                string strJosn = m_serializer.Serialize(mapRes);
-                string strCipher = AesEncrypt(strJosn, m_strKey);
+                string strJson = m_serializer.Serialize(mapRes);
+                string strCipher = AesEncrypt(strJson, m_strKey);
 
                 BinaryWriter bw = new BinaryWriter(new FileStream(f.FileName, FileMode.Create));
                 byte[] bytes = System.Text.Encoding.UTF8.GetBytes(strCipher);
@@ -1212,7 +1212,7 @@ namespace qiyeManager
             }
             catch (FileNotFoundException er)
             {
-                MessageBox.Show("请添加密匙文件," + er.Message.ToString());
+                MessageBox.Show("请添加密匙文件," + er.Message);
                 return "";
             }
         }
@@ -1243,7 +1243,7 @@ namespace qiyeManager
             }
             else
             {
-                textUpdateDeviceIDList.Text += "\r\n" + (strDeviceID + ":" + strResult + " "+ strMsg); ;
+                textUpdateDeviceIDList.Text += "\r\n" + (strDeviceID + ":" + strResult + " "+ strMsg);
             }
         }
 
