@@ -24,8 +24,8 @@ namespace qiyeManager
                 // no such key.
                 string key = @"SYSTEM\CurrentControlSet\Control\Network\{4D36E972-E325-11CE-BFC1-08002BE10318}\" + netInterface.Id + @"\Connection";
 
-                // Opened read-only, so this needs no administrative rights; closed once its two
-                // values are read.
+                // Opened read-only, so this needs no administrative rights; closed once its value
+                // is read.
                 Microsoft.Win32.RegistryKey RegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key, false);
 
                 // A missing key just skips this interface instead of throwing.
@@ -34,9 +34,6 @@ namespace qiyeManager
                     // The default of an empty string keeps ToString from failing when the value is
                     // absent.
                     string pnpInstanceID = RegKey.GetValue("PnpInstanceID", "").ToString();
-
-                    // Read but never used in the filter below.
-                    int mediaSubType = Convert.ToInt32(RegKey.GetValue("MediaSubType", 0));
                     RegKey.Close();
 
                     // Only adapters whose PnP instance ID starts with PCI count as the wired card;
