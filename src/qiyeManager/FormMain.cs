@@ -211,8 +211,6 @@ namespace qiyeManager
                 SendMessage(nHwnd, MESSAGE_UPGRADE_MSG, Marshal.StringToHGlobalAnsi(strReply), IntPtr.Zero);
 
                 Dictionary<string, object> mapReply = m_serializer.Deserialize<Dictionary<string, object>>(strReply);
-                string strDeviceSerial = mapReply["serial"].ToString();
-                int errcode = (int)mapReply["err"];
                 int process = (int)mapReply["process"];
                 string strMsg = mapReply["msg"].ToString();
                 if (process == 100 || strMsg=="upgrade finished")
@@ -981,7 +979,7 @@ namespace qiyeManager
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             { }
         }
 
